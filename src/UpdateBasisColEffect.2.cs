@@ -1,0 +1,9 @@
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace Migrations.Workflow.Migrations
+{
+    public partial class UpdateBasisColEffect : Migration
+    {
+    }
+}
