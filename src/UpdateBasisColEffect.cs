@@ -44,15 +44,15 @@ namespace Migrations.Workflow.Migrations
                 nullable: false,
                 defaultValue: false);
 
-            // With cascade, deleting a Status row also deletes every auto step that points to it
-            // as parent or target. A null ParentStatusId or TargetStatusId links to nothing.
+            // With restrict, a Status row that an auto step points to as parent or target cannot be
+            // deleted. A null ParentStatusId or TargetStatusId links to nothing.
             migrationBuilder.AddForeignKey(
                 name: "FK_EntityTypeAutoStep_Status_ParentStatusId",
                 table: "EntityTypeAutoStep",
                 column: "ParentStatusId",
                 principalTable: "Status",
                 principalColumn: "StatusId",
-                onDelete: ReferentialAction.Cascade);
+                onDelete: ReferentialAction.Restrict);
 
             migrationBuilder.AddForeignKey(
                 name: "FK_EntityTypeAutoStep_Status_TargetStatusId",
@@ -60,7 +60,7 @@ namespace Migrations.Workflow.Migrations
                 column: "TargetStatusId",
                 principalTable: "Status",
                 principalColumn: "StatusId",
-                onDelete: ReferentialAction.Cascade);
+                onDelete: ReferentialAction.Restrict);
         }
     }
 }

@@ -45,6 +45,28 @@ namespace Migrations.Workflow.Tests
         }
 
         [Fact]
+        public void UpdateBasisColEffectRunsItsStatementsInOrderWithoutCascade()
+        {
+            var script = Script();
+            var statements = new[]
+            {
+                "DROP CONSTRAINT [FK_EntityTypeAutoStep_StatusParentStatusId]",
+                "DROP CONSTRAINT [FK_EntityTypeAutoStep_StatusTargetStatusId]",
+                "DROP TABLE [ArchiveStatus]",
+                "N'IX_EntityTypeAutoStep_ParentStatusId', N'INDEX'",
+                "N'IX_EntityTypeAutoStep_TargetStatusId', N'INDEX'",
+                "ALTER TABLE [Plan] ADD [IsLinearActionPlan] bit NOT NULL DEFAULT CAST(0 AS bit)",
+                "ALTER TABLE [EntityType] ADD [IsAutoSyncWithPlan] bit NOT NULL DEFAULT CAST(0 AS bit)",
+                "ADD CONSTRAINT [FK_EntityTypeAutoStep_Status_ParentStatusId] FOREIGN KEY ([ParentStatusId]) REFERENCES [Status] ([StatusId]) ON DELETE NO ACTION;",
+                "ADD CONSTRAINT [FK_EntityTypeAutoStep_Status_TargetStatusId] FOREIGN KEY ([TargetStatusId]) REFERENCES [Status] ([StatusId]) ON DELETE NO ACTION;",
+                $"N'{UpdateBasisColEffect}'",
+            }.Select(statement => script.IndexOf(statement)).ToArray();
+            Assert.DoesNotContain(-1, statements);
+            Assert.Equal(statements.OrderBy(index => index), statements);
+            Assert.DoesNotContain("CASCADE", script);
+        }
+
+        [Fact]
         public void ResignationRequestGetsTermsAndConditionsFlagAfterUpdateBasisColEffect()
         {
             var script = Script();
